@@ -27,6 +27,7 @@ public static class Program
 	{
 		Engine.Boot(BuildBoot, BuildStart, BuildGame);
 		s_PiecePrefab = Engine.Prefab("piece");
+		s_PiecePrefab.tag = "piece";
 		s_PiecePrefab.AddComponent<Renderer>();
 		s_PiecePrefab.AddComponent<SAM_Piece>().hiddenMaterial = new Material { name = "HIDDEN" };
 		s_Effects = Enum.GetNames(typeof(EffectManager.EffectType)).Select(Engine.Prefab).ToArray();
@@ -160,14 +161,17 @@ public static class Program
 
 	static void PrintBoard()
 	{
+		string[,] shown = new string[4, 8];
+		foreach (GameObject piece in GameObject.FindGameObjectsWithTag("piece"))
+		{
+			GridPoint cell = SAM_GridPositions.GetGridPosition(piece.transform.position);
+			shown[cell.y, cell.x] = piece.renderer.material.name;
+		}
 		for (int y = 0; y < 4; y++)
 		{
 			string line = "";
 			for (int x = 0; x < 8; x++)
-			{
-				SAM_PlayingPiece piece = SwipeAndMatch.PlayingPieces[y, x];
-				line += (piece == null ? "." : piece.Piece.renderer.material.name).PadRight(11);
-			}
+				line += (shown[y, x] ?? ".").PadRight(11);
 			Console.WriteLine(line.TrimEnd());
 		}
 		Console.WriteLine("lost:" + string.Concat(s_LostSprites.Where(s => s.enabled).Select(s => " " + s.spriteName)));

@@ -46,10 +46,11 @@ namespace UnityEngine
 			GameObject go = obj as GameObject;
 			if (go != null)
 			{
-				if (go.active)
+				foreach (Component component in go.components.ToArray())
 				{
-					foreach (Component component in go.components.ToArray())
+					if (go.active)
 						Engine.Disable(component);
+					component.destroyed = true;
 				}
 				Engine.objects.Remove(go);
 			}
@@ -170,6 +171,11 @@ namespace UnityEngine
 		public static GameObject Find(string name)
 		{
 			return Engine.objects.Find(go => go.active && go.name == name);
+		}
+
+		public static GameObject[] FindGameObjectsWithTag(string tag)
+		{
+			return Engine.objects.FindAll(go => go.active && go.CompareTag(tag)).ToArray();
 		}
 	}
 
