@@ -23,11 +23,14 @@ namespace UnityEngine
 			clone.layer = source.layer;
 			clone.transform.position = source.transform.position;
 			clone.transform.localScale = source.transform.localScale;
+			// The copies wake together, once all of them are on the clone.
+			clone.active = false;
 			foreach (Component component in source.components)
 			{
 				if (!(component is Transform))
 					clone.Attach((Component)component.MemberwiseClone());
 			}
+			clone.SetActive(true);
 			return clone;
 		}
 
