@@ -109,9 +109,10 @@ public static class Program
 	public static void Run(string command)
 	{
 		string[] words = command.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-		if (words.Length == 2 && words[0] == "click" && GameObject.Find(words[1]) != null)
+		GameObject button = words.Length == 2 && words[0] == "click" ? GameObject.Find(words[1]) : null;
+		if (button != null)
 		{
-			GameObject.Find(words[1]).SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			button.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 		}
 		else if (SwipeAndMatch.instance != null && words.Length == 2 && words[0] == "tap" && IsCell(words[1]))
 		{
