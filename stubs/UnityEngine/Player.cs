@@ -224,9 +224,11 @@ namespace UnityEngine
 			foreach (GameObject go in Engine.objects)
 			{
 				BoxCollider collider = go.GetComponent<BoxCollider>();
+				if (!go.active || collider == null)
+					continue;
 				float enter = 0f;
 				float exit = nearest;
-				for (int axis = 0; axis < 3 && collider != null && enter <= exit; axis++)
+				for (int axis = 0; axis < 3 && enter <= exit; axis++)
 				{
 					float low = go.transform.position[axis] - Math.Abs(go.transform.localScale[axis]) / 2f;
 					float high = low + Math.Abs(go.transform.localScale[axis]);
@@ -243,7 +245,7 @@ namespace UnityEngine
 					enter = Math.Max(enter, Math.Min(t1, t2));
 					exit = Math.Min(exit, Math.Max(t1, t2));
 				}
-				if (go.active && collider != null && enter <= exit)
+				if (enter <= exit)
 				{
 					nearest = enter;
 					hitInfo.collider = collider;
