@@ -106,7 +106,10 @@ public class SwipeAndMatch : MonoBehaviour
 	
 	void OnDisable()
 	{
-		instance = null;
+		if (instance == this)
+		{
+			instance = null;
+		}
 	}
 	
 	void myInit()
