@@ -7,19 +7,19 @@ public class Control_BtnStart : MonoBehaviour {
 
 	public GameObject startcontrolobj;
 	
-	PlayMakerFSM script1;
+	PlayMakerFSM fsm;
 	
 	// Use this for initialization
 	void Start () {
 		// With no target assigned, clicks do nothing.
 		if(startcontrolobj != null)
-	    	script1 = startcontrolobj.GetComponent<PlayMakerFSM>();
+	    	fsm = startcontrolobj.GetComponent<PlayMakerFSM>();
 	}
 	
 	//event handlers
 	
 	void OnClick(){
-		if(script1 != null)
-			script1.SendEvent("gotoNextDialog");
+		if(fsm != null)
+			fsm.SendEvent("gotoNextDialog");
 	}
 }

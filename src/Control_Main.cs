@@ -42,10 +42,10 @@ public class Control_Main : MonoBehaviour {
 	/// <summary>
 	/// The FSM on this object drives game flow; it must be fetched in Awake so Start can signal it.
 	/// </summary>
-	PlayMakerFSM script1;
+	PlayMakerFSM fsm;
 	// Use this for initialization
 	void Awake () {
-		script1 = transform.GetComponent<PlayMakerFSM>();
+		fsm = transform.GetComponent<PlayMakerFSM>();
 		
 	}
 	
@@ -69,8 +69,8 @@ public class Control_Main : MonoBehaviour {
 		
 		// Signals the FSM only after counters are reset, so captures arriving afterwards index
 		// from slot 0.
-		if(script1 != null)
-			script1.SendEvent("setupFinished");
+		if(fsm != null)
+			fsm.SendEvent("setupFinished");
 	}
 	
 	void PlayWinSound(){

@@ -74,7 +74,7 @@ public class SwipeAndMatch : MonoBehaviour
 	int m_ptMoveChessX = -1;
 	int m_ptMoveChessY = -1;
 	
-	PlayMakerFSM script1;
+	PlayMakerFSM fsm;
 	
 	bool bRunAI = false;
 	float fRunAIDeltaTime = 0.0f;
@@ -95,7 +95,7 @@ public class SwipeAndMatch : MonoBehaviour
 			instance = this;
 			
 			if (maincontrolobj != null) {
-				script1 = maincontrolobj.GetComponent<PlayMakerFSM>();
+				fsm = maincontrolobj.GetComponent<PlayMakerFSM>();
 			}
 		} else {
 			//else destroy this new matchswipe
@@ -501,7 +501,7 @@ public class SwipeAndMatch : MonoBehaviour
 		{
 			m_bGameOver = true;
 			
-			if (null != script1)
+			if (null != fsm)
 			{
 				if (PLAYER_RED == GlobalSettings.PlayerColor)
 				{
@@ -509,22 +509,22 @@ public class SwipeAndMatch : MonoBehaviour
 					// colour.
 					if (nIsGameOver == 1)
 					{
-						script1.SendEvent("gotoWin");
+						fsm.SendEvent("gotoWin");
 					}
 					else
 					{
-						script1.SendEvent("gotoFailed");
+						fsm.SendEvent("gotoFailed");
 					}
 				}
 				else
 				{
 					if (nIsGameOver == 2)
 					{
-						script1.SendEvent("gotoWin");
+						fsm.SendEvent("gotoWin");
 					}
 					else
 					{
-						script1.SendEvent("gotoFailed");
+						fsm.SendEvent("gotoFailed");
 					}
 				}
 			}
@@ -579,28 +579,28 @@ public class SwipeAndMatch : MonoBehaviour
 		{
 			m_bGameOver = true;
 			
-			if (null != script1)
+			if (null != fsm)
 			{
 				if (PLAYER_RED == GlobalSettings.PlayerColor)
 				{
 					if (nIsGameOver == 1)
 					{
-						script1.SendEvent("gotoWin");
+						fsm.SendEvent("gotoWin");
 					}
 					else
 					{
-						script1.SendEvent("gotoFailed");
+						fsm.SendEvent("gotoFailed");
 					}
 				}
 				else
 				{
 					if (nIsGameOver == 2)
 					{
-						script1.SendEvent("gotoWin");
+						fsm.SendEvent("gotoWin");
 					}
 					else
 					{
-						script1.SendEvent("gotoFailed");
+						fsm.SendEvent("gotoFailed");
 					}
 				}
 			}
