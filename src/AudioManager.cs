@@ -9,8 +9,8 @@ public class AudioManager : MonoBehaviour {
 	private static AudioManager g_Instance;
 	
 	AudioSource oMusic;
-	AudioSource oSound1;
-	AudioSource oSound2;
+	AudioSource oDropSound;
+	AudioSource oWinSound;
 	
 	public static AudioManager Instance(){
 		return g_Instance;
@@ -27,17 +27,17 @@ public class AudioManager : MonoBehaviour {
 		oMusic.loop = false;
 		oMusic.volume = 0.2f;
 			
-		oSound1 = gameObject.AddComponent<AudioSource>();
-		oSound1.rolloffMode = AudioRolloffMode.Linear;
-		oSound1.loop = false;
-		oSound1.volume = 0.05f;
-		oSound1.clip = Resources.Load("sound_drop") as AudioClip;
+		oDropSound = gameObject.AddComponent<AudioSource>();
+		oDropSound.rolloffMode = AudioRolloffMode.Linear;
+		oDropSound.loop = false;
+		oDropSound.volume = 0.05f;
+		oDropSound.clip = Resources.Load("sound_drop") as AudioClip;
 		
-		oSound2 = gameObject.AddComponent<AudioSource>();
-		oSound2.rolloffMode = AudioRolloffMode.Linear;
-		oSound2.loop = false;
-		oSound2.volume = 0.8f;
-		oSound2.clip = Resources.Load("sound_win") as AudioClip;
+		oWinSound = gameObject.AddComponent<AudioSource>();
+		oWinSound.rolloffMode = AudioRolloffMode.Linear;
+		oWinSound.loop = false;
+		oWinSound.volume = 0.8f;
+		oWinSound.clip = Resources.Load("sound_win") as AudioClip;
 	}
 	
 	void Start(){
@@ -57,17 +57,17 @@ public class AudioManager : MonoBehaviour {
 	
 	public void PlayDropSound(){
 		// Stop before Play so rapid drops restart the clip instead of being ignored.
-		if(oSound1.isPlaying){
-			oSound1.Stop();
+		if(oDropSound.isPlaying){
+			oDropSound.Stop();
 		}
-		oSound1.Play();
+		oDropSound.Play();
 	}
 	
 	public void PlayWinSound(){
-		if(oSound2.isPlaying){
-			oSound2.Stop();
+		if(oWinSound.isPlaying){
+			oWinSound.Stop();
 		}
-		oSound2.Play();
+		oWinSound.Play();
 	}
 	
 	public void SetMusicVolume(float fVolume){

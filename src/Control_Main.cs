@@ -106,24 +106,24 @@ public class Control_Main : MonoBehaviour {
 					sprite_RKing.spriteName = "B_KING";
 					// Color is a struct, so it is copied, alpha changed, then assigned back; 0.5
 					// gives the faded look.
-					Color dditem = sprite_RKing.color;	
-					dditem.a = 0.5f;
-					sprite_RKing.color = dditem;
+					Color color = sprite_RKing.color;	
+					color.a = 0.5f;
+					sprite_RKing.color = color;
 				}
 				else{
 					sprite_BKing.enabled = true;
-					Color dditem = sprite_BKing.color;	
-					dditem.a = 0.5f;
-					sprite_BKing.color = dditem;
+					Color color = sprite_BKing.color;	
+					color.a = 0.5f;
+					sprite_BKing.color = color;
 				}
 			break;
 			case (int)GlobalSettings.CHESS_TYPE.BLACK_BISHOP:
 				if(GlobalSettings.PlayerColor == (int)GlobalSettings.FACTION_TYPE.FACTION_RED){
 					sprite_RBishop[Rbishopcount].enabled = true;
 					sprite_RBishop[Rbishopcount].spriteName = "B_BISHOP";
-					Color dditem = sprite_RBishop[Rbishopcount].color;	
-					dditem.a = 0.5f;
-					sprite_RBishop[Rbishopcount].color = dditem;
+					Color color = sprite_RBishop[Rbishopcount].color;	
+					color.a = 0.5f;
+					sprite_RBishop[Rbishopcount].color = color;
 					// The counter stops at 1, so each of these arrays needs at least two slots; a
 					// third capture of the same type reuses slot 1.
 					if(Rbishopcount < 1){
@@ -132,9 +132,9 @@ public class Control_Main : MonoBehaviour {
 				}
 				else{
 					sprite_BBishop[Bbishopcount].enabled = true;
-					Color dditem = sprite_BBishop[Bbishopcount].color;	
-					dditem.a = 0.5f;
-					sprite_BBishop[Bbishopcount].color = dditem;
+					Color color = sprite_BBishop[Bbishopcount].color;	
+					color.a = 0.5f;
+					sprite_BBishop[Bbishopcount].color = color;
 					if(Bbishopcount < 1){
 						Bbishopcount ++;
 					}
@@ -144,18 +144,18 @@ public class Control_Main : MonoBehaviour {
 				if(GlobalSettings.PlayerColor == (int)GlobalSettings.FACTION_TYPE.FACTION_RED){
 					sprite_RElephant[Relephantcount].enabled = true;
 					sprite_RElephant[Relephantcount].spriteName = "B_ELEPHANT";
-					Color dditem = sprite_RElephant[Relephantcount].color;	
-					dditem.a = 0.5f;
-					sprite_RElephant[Relephantcount].color = dditem;
+					Color color = sprite_RElephant[Relephantcount].color;	
+					color.a = 0.5f;
+					sprite_RElephant[Relephantcount].color = color;
 					if(Relephantcount < 1){
 						Relephantcount ++;
 					}
 				}
 				else{
 					sprite_BElephant[Belephantcount].enabled = true;
-					Color dditem = sprite_BElephant[Belephantcount].color;	
-					dditem.a = 0.5f;
-					sprite_BElephant[Belephantcount].color = dditem;
+					Color color = sprite_BElephant[Belephantcount].color;	
+					color.a = 0.5f;
+					sprite_BElephant[Belephantcount].color = color;
 					if(Belephantcount < 1){
 						Belephantcount ++;
 					}
@@ -165,18 +165,18 @@ public class Control_Main : MonoBehaviour {
 				if(GlobalSettings.PlayerColor == (int)GlobalSettings.FACTION_TYPE.FACTION_RED){
 					sprite_RCar[Rcarcount].enabled = true;
 					sprite_RCar[Rcarcount].spriteName = "B_CAR";
-					Color dditem = sprite_RCar[Rcarcount].color;	
-					dditem.a = 0.5f;
-					sprite_RCar[Rcarcount].color = dditem;
+					Color color = sprite_RCar[Rcarcount].color;	
+					color.a = 0.5f;
+					sprite_RCar[Rcarcount].color = color;
 					if(Rcarcount < 1){
 						Rcarcount ++;
 					}
 				}
 				else{
 					sprite_BCar[Bcarcount].enabled = true;
-					Color dditem = sprite_BCar[Bcarcount].color;	
-					dditem.a = 0.5f;
-					sprite_BCar[Bcarcount].color = dditem;
+					Color color = sprite_BCar[Bcarcount].color;	
+					color.a = 0.5f;
+					sprite_BCar[Bcarcount].color = color;
 					if(Bcarcount < 1){
 						Bcarcount ++;
 					}
@@ -186,18 +186,18 @@ public class Control_Main : MonoBehaviour {
 				if(GlobalSettings.PlayerColor == (int)GlobalSettings.FACTION_TYPE.FACTION_RED){
 					sprite_RHorse[Rhorsecount].enabled = true;
 					sprite_RHorse[Rhorsecount].spriteName = "B_HORSE";
-					Color dditem = sprite_RHorse[Rhorsecount].color;	
-					dditem.a = 0.5f;
-					sprite_RHorse[Rhorsecount].color = dditem;
+					Color color = sprite_RHorse[Rhorsecount].color;	
+					color.a = 0.5f;
+					sprite_RHorse[Rhorsecount].color = color;
 					if(Rhorsecount < 1){
 						Rhorsecount ++;
 					}
 				}
 				else{
 					sprite_BHorse[Bhorsecount].enabled = true;
-					Color dditem = sprite_BHorse[Bhorsecount].color;	
-					dditem.a = 0.5f;
-					sprite_BHorse[Bhorsecount].color = dditem;
+					Color color = sprite_BHorse[Bhorsecount].color;	
+					color.a = 0.5f;
+					sprite_BHorse[Bhorsecount].color = color;
 					if(Bhorsecount < 1){
 						Bhorsecount ++;
 					}
@@ -207,18 +207,18 @@ public class Control_Main : MonoBehaviour {
 				if(GlobalSettings.PlayerColor == (int)GlobalSettings.FACTION_TYPE.FACTION_RED){
 					sprite_RCanon[Rcanoncount].enabled = true;
 					sprite_RCanon[Rcanoncount].spriteName = "B_CANON";
-					Color dditem = sprite_RCanon[Rcanoncount].color;	
-					dditem.a = 0.5f;
-					sprite_RCanon[Rcanoncount].color = dditem;
+					Color color = sprite_RCanon[Rcanoncount].color;	
+					color.a = 0.5f;
+					sprite_RCanon[Rcanoncount].color = color;
 					if(Rcanoncount < 1){
 						Rcanoncount ++;
 					}
 				}
 				else{
 					sprite_BCanon[Bcanoncount].enabled = true;
-					Color dditem = sprite_BCanon[Bcanoncount].color;	
-					dditem.a = 0.5f;
-					sprite_BCanon[Bcanoncount].color = dditem;
+					Color color = sprite_BCanon[Bcanoncount].color;	
+					color.a = 0.5f;
+					sprite_BCanon[Bcanoncount].color = color;
 					if(Bcanoncount < 1){
 						Bcanoncount ++;
 					}
@@ -228,9 +228,9 @@ public class Control_Main : MonoBehaviour {
 				if(GlobalSettings.PlayerColor == (int)GlobalSettings.FACTION_TYPE.FACTION_RED){
 					sprite_RPawn[Rpawncount].enabled = true;
 					sprite_RPawn[Rpawncount].spriteName = "B_PAWN";
-					Color dditem = sprite_RPawn[Rpawncount].color;	
-					dditem.a = 0.5f;
-					sprite_RPawn[Rpawncount].color = dditem;
+					Color color = sprite_RPawn[Rpawncount].color;	
+					color.a = 0.5f;
+					sprite_RPawn[Rpawncount].color = color;
 					// Pawn counters stop at 4, so pawn arrays need five slots; further captures
 					// overwrite slot 4.
 					if(Rpawncount < 4){
@@ -239,9 +239,9 @@ public class Control_Main : MonoBehaviour {
 				}
 				else{
 					sprite_BPawn[Bpawncount].enabled = true;
-					Color dditem = sprite_BPawn[Bpawncount].color;	
-					dditem.a = 0.5f;
-					sprite_BPawn[Bpawncount].color = dditem;
+					Color color = sprite_BPawn[Bpawncount].color;	
+					color.a = 0.5f;
+					sprite_BPawn[Bpawncount].color = color;
 					if(Bpawncount < 4){
 						Bpawncount ++;
 					}
@@ -253,15 +253,15 @@ public class Control_Main : MonoBehaviour {
 				if(GlobalSettings.PlayerColor == (int)GlobalSettings.FACTION_TYPE.FACTION_RED){
 					sprite_BKing.enabled = true;
 					sprite_BKing.spriteName = "R_KING";
-					Color dditem = sprite_BKing.color;	
-					dditem.a = 0.5f;
-					sprite_BKing.color = dditem;
+					Color color = sprite_BKing.color;	
+					color.a = 0.5f;
+					sprite_BKing.color = color;
 				}
 				else{
 					sprite_RKing.enabled = true;
-					Color dditem = sprite_RKing.color;	
-					dditem.a = 0.5f;
-					sprite_RKing.color = dditem;
+					Color color = sprite_RKing.color;	
+					color.a = 0.5f;
+					sprite_RKing.color = color;
 				}
 			break;
 			// Red pieces share the B counters with black pieces when the player is red, because
@@ -270,18 +270,18 @@ public class Control_Main : MonoBehaviour {
 				if(GlobalSettings.PlayerColor == (int)GlobalSettings.FACTION_TYPE.FACTION_RED){
 					sprite_BBishop[Bbishopcount].enabled = true;
 					sprite_BBishop[Bbishopcount].spriteName = "R_BISHOP";
-					Color dditem = sprite_BBishop[Bbishopcount].color;	
-					dditem.a = 0.5f;
-					sprite_BBishop[Bbishopcount].color = dditem;
+					Color color = sprite_BBishop[Bbishopcount].color;	
+					color.a = 0.5f;
+					sprite_BBishop[Bbishopcount].color = color;
 					if(Bbishopcount < 1){
 						Bbishopcount ++;
 					}
 				}
 				else{
 					sprite_RBishop[Rbishopcount].enabled = true;
-					Color dditem = sprite_RBishop[Rbishopcount].color;	
-					dditem.a = 0.5f;
-					sprite_RBishop[Rbishopcount].color = dditem;
+					Color color = sprite_RBishop[Rbishopcount].color;	
+					color.a = 0.5f;
+					sprite_RBishop[Rbishopcount].color = color;
 					if(Rbishopcount < 1){
 						Rbishopcount ++;
 					}
@@ -291,18 +291,18 @@ public class Control_Main : MonoBehaviour {
 				if(GlobalSettings.PlayerColor == (int)GlobalSettings.FACTION_TYPE.FACTION_RED){
 					sprite_BElephant[Belephantcount].enabled = true;
 					sprite_BElephant[Belephantcount].spriteName = "R_ELEPHANT";
-					Color dditem = sprite_BElephant[Belephantcount].color;	
-					dditem.a = 0.5f;
-					sprite_BElephant[Belephantcount].color = dditem;
+					Color color = sprite_BElephant[Belephantcount].color;	
+					color.a = 0.5f;
+					sprite_BElephant[Belephantcount].color = color;
 					if(Belephantcount < 1){
 						Belephantcount ++;
 					}
 				}
 				else{
 					sprite_RElephant[Relephantcount].enabled = true;
-					Color dditem = sprite_RElephant[Relephantcount].color;	
-					dditem.a = 0.5f;
-					sprite_RElephant[Relephantcount].color = dditem;
+					Color color = sprite_RElephant[Relephantcount].color;	
+					color.a = 0.5f;
+					sprite_RElephant[Relephantcount].color = color;
 					if(Relephantcount < 1){
 						Relephantcount ++;
 					}
@@ -312,18 +312,18 @@ public class Control_Main : MonoBehaviour {
 				if(GlobalSettings.PlayerColor == (int)GlobalSettings.FACTION_TYPE.FACTION_RED){
 					sprite_BCar[Bcarcount].enabled = true;
 					sprite_BCar[Bcarcount].spriteName = "R_CAR";
-					Color dditem = sprite_BCar[Bcarcount].color;	
-					dditem.a = 0.5f;
-					sprite_BCar[Bcarcount].color = dditem;
+					Color color = sprite_BCar[Bcarcount].color;	
+					color.a = 0.5f;
+					sprite_BCar[Bcarcount].color = color;
 					if(Bcarcount < 1){
 						Bcarcount ++;
 					}
 				}
 				else{
 					sprite_RCar[Rcarcount].enabled = true;
-					Color dditem = sprite_RCar[Rcarcount].color;	
-					dditem.a = 0.5f;
-					sprite_RCar[Rcarcount].color = dditem;
+					Color color = sprite_RCar[Rcarcount].color;	
+					color.a = 0.5f;
+					sprite_RCar[Rcarcount].color = color;
 					if(Rcarcount < 1){
 						Rcarcount ++;
 					}
@@ -333,18 +333,18 @@ public class Control_Main : MonoBehaviour {
 				if(GlobalSettings.PlayerColor == (int)GlobalSettings.FACTION_TYPE.FACTION_RED){
 					sprite_BHorse[Bhorsecount].enabled = true;
 					sprite_BHorse[Bhorsecount].spriteName = "R_HORSE";
-					Color dditem = sprite_BHorse[Bhorsecount].color;	
-					dditem.a = 0.5f;
-					sprite_BHorse[Bhorsecount].color = dditem;
+					Color color = sprite_BHorse[Bhorsecount].color;	
+					color.a = 0.5f;
+					sprite_BHorse[Bhorsecount].color = color;
 					if(Bhorsecount < 1){
 						Bhorsecount ++;
 					}
 				}
 				else{
 					sprite_RHorse[Rhorsecount].enabled = true;
-					Color dditem = sprite_RHorse[Rhorsecount].color;	
-					dditem.a = 0.5f;
-					sprite_RHorse[Rhorsecount].color = dditem;
+					Color color = sprite_RHorse[Rhorsecount].color;	
+					color.a = 0.5f;
+					sprite_RHorse[Rhorsecount].color = color;
 					if(Rhorsecount < 1){
 						Rhorsecount ++;
 					}
@@ -354,18 +354,18 @@ public class Control_Main : MonoBehaviour {
 				if(GlobalSettings.PlayerColor == (int)GlobalSettings.FACTION_TYPE.FACTION_RED){
 					sprite_BCanon[Bcanoncount].enabled = true;
 					sprite_BCanon[Bcanoncount].spriteName = "R_CANON";
-					Color dditem = sprite_BCanon[Bcanoncount].color;	
-					dditem.a = 0.5f;
-					sprite_BCanon[Bcanoncount].color = dditem;
+					Color color = sprite_BCanon[Bcanoncount].color;	
+					color.a = 0.5f;
+					sprite_BCanon[Bcanoncount].color = color;
 					if(Bcanoncount < 1){
 						Bcanoncount ++;
 					}
 				}
 				else{
 					sprite_RCanon[Rcanoncount].enabled = true;
-					Color dditem = sprite_RCanon[Rcanoncount].color;	
-					dditem.a = 0.5f;
-					sprite_RCanon[Rcanoncount].color = dditem;
+					Color color = sprite_RCanon[Rcanoncount].color;	
+					color.a = 0.5f;
+					sprite_RCanon[Rcanoncount].color = color;
 					if(Rcanoncount < 1){
 						Rcanoncount ++;
 					}
@@ -376,18 +376,18 @@ public class Control_Main : MonoBehaviour {
 				if(GlobalSettings.PlayerColor == (int)GlobalSettings.FACTION_TYPE.FACTION_RED){
 					sprite_BPawn[Bpawncount].enabled = true;
 					sprite_BPawn[Bpawncount].spriteName = "R_PAWN";
-					Color dditem = sprite_BPawn[Bpawncount].color;	
-					dditem.a = 0.5f;
-					sprite_BPawn[Bpawncount].color = dditem;
+					Color color = sprite_BPawn[Bpawncount].color;	
+					color.a = 0.5f;
+					sprite_BPawn[Bpawncount].color = color;
 					if(Bpawncount < 4){
 						Bpawncount ++;
 					}
 				}
 				else{
 					sprite_RPawn[Rpawncount].enabled = true;
-					Color dditem = sprite_RPawn[Rpawncount].color;	
-					dditem.a = 0.5f;
-					sprite_RPawn[Rpawncount].color = dditem;
+					Color color = sprite_RPawn[Rpawncount].color;	
+					color.a = 0.5f;
+					sprite_RPawn[Rpawncount].color = color;
 					if(Rpawncount < 4){
 						Rpawncount ++;
 					}
