@@ -148,7 +148,7 @@ public static class SearchEngine
 		MakeMove(board, move);
 		ReleasePiece(move[0], move[1]);
 		ReleasePiece(move[2], move[3]);
-		SwipeAndMatch.instance.NewPieces2(move[2], move[3], nChessID);
+		SwipeAndMatch.instance.NewPiece(move[2], move[3], nChessID);
 	}
 	
 	static void ReleasePiece(int x, int y)

@@ -440,7 +440,7 @@ public class SwipeAndMatch : MonoBehaviour
 					
 					// The moved piece gets a fresh pooled object at the target; both old objects
 					// were released above.
-					NewPieces2(x2, y2, m_MoveChess.nChessID);
+					NewPiece(x2, y2, m_MoveChess.nChessID);
 					
 					bGotAGoodMove = true;
 				}
@@ -623,7 +623,7 @@ public class SwipeAndMatch : MonoBehaviour
 		GotScale = true;
 	}
 
-    public void NewPieces2(int x, int y, int nChessID)
+    public void NewPiece(int x, int y, int nChessID)
     {
         float tileX = 0f, tileY = 0f;
 
