@@ -207,8 +207,7 @@ public class SwipeAndMatch : MonoBehaviour
 					if (hit.collider.gameObject.CompareTag("tile") && hit.collider.gameObject != goObj) {
 						if (null != sprite_select2)
 						{
-							Vector3 vTempPos = hit.collider.gameObject.transform.position;
-							sprite_select2.transform.position = vTempPos;
+							sprite_select2.transform.position = hit.collider.gameObject.transform.position;
 						}
 					}
 				}
@@ -632,12 +631,11 @@ public class SwipeAndMatch : MonoBehaviour
         tileY = startPosition.y - y * step;
 
         //get new/reused object from pool
-		int nIndex = nChessID;
 		PlayingPieces[y, x] = new SAM_PlayingPiece(elementsPool.GetElement());
         //set position
 		PlayingPieces[y, x].Piece.transform.position = new Vector3(tileX, tileY, startPosition.z);
         //set piece	
-		PlayingPieces[y, x].pieceScript.data = elementData[nIndex - 1];
+		PlayingPieces[y, x].pieceScript.data = elementData[nChessID - 1];
 		PlayingPieces[y, x].pieceScript.Select();
         //set general scale
         PlayingPieces[y, x].Piece.transform.localScale = generalScale;
